@@ -9,6 +9,8 @@ public static class scenes {
 		{ "cirugia_abierta_step1", r => step1() },
 		{ "cirugia_abierta_step2", r => step2() },
 		{ "cirugia_abierta_step3", r => step3() },
+		{ "anatomy", r => anatomy() },
+		{ "instruments", r => instruments() },
 	};
 
 	static GameObject make(string name, GameObject parent, float x, float y, float z){
@@ -109,5 +111,70 @@ public static class scenes {
 		g.main_camera = cam;
 		box(make("field", null, 0, -1, 6.5f), 10, 10, 0.02f);
 		g.forceps = make("forceps", null, 0, -3, 5.893f);
+	}
+
+	public static readonly string[] organs = { "utero", "mesometrio", "arteria_uterina_d", "arteria_uterina_i",
+		"vena_uterina_d", "vena_uterina_i", "bolsa_ovarica_d", "bolsa_ovarica_i", "ovario_d", "ovario_i",
+		"ligamento_d", "ligamento_i", "arteria_ovarica_d", "arteria_ovarica_i", "vena_ovarica_d", "vena_ovarica_i" };
+
+	public static readonly string[] tools = { "bisturi", "cangrejo", "clamp", "clipadora", "lapiz_coagulacion",
+		"pinza_atraumatica", "pinza_hemostatica_curva", "pinza_hemostatica_plana", "pinzas_sin_dientes",
+		"portagujas", "separador", "tijeras" };
+
+	/// <summary>/main_object/object_y/object_x, which the user interaction script turns.</summary>
+	static GameObject model<T>() where T : MonoBehaviour, new(){
+		GameObject main = make("main_object", null, 0, 0, 0);
+		main.AddComponent<T>();
+		return make("object_x", make("object_y", main, 0, 0, 0), 0, 0, 0);
+	}
+
+	static void anatomy(){
+		camera(0, 0, -10);
+		GameObject x = model<anatomy_user_interaction>();
+		var g = make("anatomy_game", null, 0, 0, 0).AddComponent<anatomy_game>();
+		for(int i = 0; i < organs.Length; i++){
+			GameObject o = make(organs[i], x, -1.8f + 1.2f*(i%4), 1.8f - 1.2f*(i/4), 0);
+			box(o, 1, 1, 1);
+			o.AddComponent<MeshRenderer>().material.color = new Color(0.3f + 0.04f*i, 0.9f - 0.05f*i, 0.2f, 1);
+			o.AddComponent<anatomy_object_actions>();
+			o.AddComponent<anatomy_object_interaction>();
+			typeof(anatomy_game).GetField(organs[i]).SetValue(g, o);
+		}
+		g.panel = make("panel_anatomy", null, 0, 0, 0);
+		g.panel.AddComponent<panel_anatomy>();
+	}
+
+	static GameObject instrument(string name, GameObject parent, float x, int layer){
+		GameObject o = make(name, parent, x, 0, 0);
+		o.layer = layer;
+		box(o, 1, 1, 1);
+		o.AddComponent<Animation>();
+		Type script = Type.GetType("instruments_" + name.Replace("pinzas_", "pinza_") + ", Assembly-CSharp");
+		if(script != null)
+			typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(o, null);
+		return o;
+	}
+
+	static void instruments(){
+		camera(0, 0, -10).cullingMask = ~(1 << 9);
+		GameObject x = model<instruments_user_interaction>();
+		var g = make("instruments_game", null, 0, 0, 0).AddComponent<instruments_game>();
+		foreach(string name in tools){
+			GameObject o = instrument(name, x, 0, 9);
+			o.AddComponent<instruments_object_interaction>();
+			typeof(instruments_game).GetField(name).SetValue(g, o);
+		}
+		var separador = g.separador.GetComponent<instruments_separador>();
+		separador.collider_brake = make("collider_brake", g.separador, -0.25f, 0, -0.6f);
+		separador.collider_brake.AddComponent<instruments_separador_collider_brake>();
+		separador.collider_forceps = make("collider_forceps", g.separador, 0.25f, 0, -0.6f);
+		separador.collider_forceps.AddComponent<instruments_separador_collider_forceps>();
+		foreach(GameObject c in new[] { separador.collider_brake, separador.collider_forceps }){
+			c.layer = 9;
+			box(c, 0.2f, 0.2f, 0.2f);
+		}
+		instrument("mosquito", null, 2.5f, 0);
+		g.panel = make("panel_instruments", null, 0, 0, 0);
+		g.panel.AddComponent<panel_instruments>();
 	}
 }
