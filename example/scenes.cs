@@ -11,6 +11,7 @@ public static class scenes {
 		{ "cirugia_abierta_step3", r => step3() },
 		{ "anatomy", r => anatomy() },
 		{ "instruments", r => instruments() },
+		{ "info", info },
 	};
 
 	static GameObject make(string name, GameObject parent, float x, float y, float z){
@@ -176,5 +177,16 @@ public static class scenes {
 		instrument("mosquito", null, 2.5f, 0);
 		g.panel = make("panel_instruments", null, 0, 0, 0);
 		g.panel.AddComponent<panel_instruments>();
+	}
+
+	/// <summary>The page is Resources/RESOURCE.txt in the current folder.</summary>
+	static void info(string resource){
+		var reader = make("info", null, 0, 0, 0).AddComponent<info_reader>();
+		reader.resource_file = resource;
+		reader.language_spanish = PlayerPrefs.GetString("Idioma") == "Spanish";
+		reader.interface_o = make("interface_ios", null, 0, 0, 0);
+		reader.interface_o.AddComponent<interface_ios>();
+		reader.font_resizer_o = make("font_resizer", null, 0, 0, 0);
+		reader.font_resizer_o.AddComponent<font_resizer>();
 	}
 }

@@ -217,7 +217,7 @@ public class info_reader : MonoBehaviour
       {
         prev_touch_vector = Input.GetTouch(0).position - Input.GetTouch(0).deltaPosition - (Input.GetTouch(1).position - Input.GetTouch(1).deltaPosition);
         touch_vector = Input.GetTouch(0).position - Input.GetTouch(1).position;
-        center = new Vector2((Input.GetTouch(0).position.x + Input.GetTouch(1).position.x) / 2, (Input.GetTouch(0).position.y - Input.GetTouch(1).position.y) / 2);
+        center = new Vector2((Input.GetTouch(0).position.x + Input.GetTouch(1).position.x) / 2, (Input.GetTouch(0).position.y + Input.GetTouch(1).position.y) / 2);
 
         d_i = touch_vector.magnitude - prev_touch_vector.magnitude;
 
