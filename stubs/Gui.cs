@@ -51,7 +51,7 @@ namespace UnityEngine
         static float top, viewTop;
         static int view;
         // Content height of each scroll view, in the order drawn, from the frame before.
-        static readonly Dictionary<int, float> contents = new Dictionary<int, float>();
+        internal static readonly Dictionary<int, float> contents = new Dictionary<int, float>();
 
         internal static void NewFrame() => view = 0;
 
