@@ -27,7 +27,7 @@ namespace UnityEngine
 
         public bool activeSelf => self;
         public bool activeInHierarchy => self && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-        public bool active { get => activeInHierarchy; set => self = value; }
+        public bool active { get => activeInHierarchy; set => SetActive(value); }
         public void SetActive(bool value) => self = value;
 
         public Renderer renderer => GetComponent<Renderer>();
