@@ -74,6 +74,8 @@ public class info_tests {
 	[Fact]
 	public void the_portrait_layout_sizes_by_the_screen_height(){
 		open_page(720, 1280);
+		same(new Rect(0, 0, 720, 93.6f), rect("Ovariohysterectomy"));
+		same(new Rect(720 - 93.6f, 1280 - 93.6f, 93.6f, 93.6f), rect("+"));
 		same(new Rect(0, 93.6f, 720, 25), rect("Approach"));
 		Assert.Equal(270, rect("figure").height, 3);
 		play.tap(360, 1280 - 400);
