@@ -121,7 +121,7 @@ namespace UnityEngine
         public Quaternion rotation
         {
             get => parent_ == null ? local : parent_.rotation * local;
-            set => localRotation = parent_ == null ? value : Quaternion.Inverse(parent_.rotation) * value.Normalized();
+            set => localRotation = parent_ == null ? value : Quaternion.Inverse(parent_.rotation) * value;
         }
 
         public Vector3 up => rotation * Vector3.up;
