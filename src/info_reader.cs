@@ -171,6 +171,10 @@ public class info_reader : MonoBehaviour
         if(this.first_click)
         {
           this.first_click = false;
+          // A new press is timed and measured from zero; both are kept after the release, since an
+          // image button reports its hit in the GUI pass that follows the release frame's Update.
+          this.timer_click = 0;
+          this.acc_y = 0;
         }
         else
         {
@@ -193,9 +197,7 @@ public class info_reader : MonoBehaviour
         // travel. Longer or moving presses scroll without opening the image.
         if(clicked && !(Mathf.Abs(this.acc_y / (Screen.height * 1f)) >= 0.025f) && !(this.timer_click >= 0.25f))
           this.mode = mode_options.Image;
-        this.timer_click = 0;
         this.clicked = false;
-        this.acc_y = 0;
       }
 
       this.scrollPosition.y += this.d_y;

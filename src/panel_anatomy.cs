@@ -67,6 +67,12 @@ public class panel_anatomy : MonoBehaviour {
 		// Mientras el raton siga dentro de la posicion del boton
 		if(Input.GetMouseButton(0) && Input.mousePosition.x < Screen.width*0.15f){
 				
+			// A new press is timed and measured from zero; both are kept after the release, since a
+			// button reports its hit in the GUI pass that follows the release frame's Update.
+			if(!pushed){
+				timer_click = 0;
+				acc_y = 0;
+			}
 			timer_click += Time.deltaTime;
 			
 			// Si apenas se presiona por primera vez obtiene el prev_y
@@ -102,9 +108,6 @@ public class panel_anatomy : MonoBehaviour {
 			// the release test above runs first.
 			pushed = false;
 			clicked_=false;
-
-			timer_click = 0;
-			acc_y = 0;
 			
 		}
 		

@@ -44,6 +44,13 @@ public class panel_instruments : MonoBehaviour {
 		// or tap detection. A press elsewhere goes to the release branch, so dragging off the
 		// panel ends the gesture.
 		if(Input.GetMouseButton(0) && !(Input.mousePosition.x >= Screen.width*0.15f)){
+			// The timer and the travel are cleared when a press starts, so each gesture is measured
+			// from its own start. They are kept after the release, since a button reports its hit in
+			// the GUI pass that follows the release frame's Update.
+			if(!pushed){
+				timer_click=0;
+				acc_y=0;
+			}
 			timer_click+= Time.deltaTime;
 			// On the first frame of a press there is no previous y yet, so no delta is taken. d_y
 			// keeps any leftover inertia from the last drag.
@@ -61,10 +68,6 @@ public class panel_instruments : MonoBehaviour {
 				clicked=true;
 			pushed= false;
 			clicked_= false;
-			// The timer and the travel are cleared on every frame without a press, so each gesture
-			// is measured from its own start.
-			timer_click=0;
-			acc_y=0;
 		}
 		// Input.mousePosition.y grows upward, so dragging up raises scrollPosition.y and the list
 		// follows the finger.
