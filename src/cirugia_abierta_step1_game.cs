@@ -93,6 +93,7 @@ public class cirugia_abierta_step1_game : MonoBehaviour {
 	void Start() {
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		script_interface_ios = GameObject.Find("interface_ios").GetComponent("interface_ios") as interface_ios;
+		plataforma = PlayerPrefs.GetString("Plataforma");
 		if(plataforma == "Android")
 			script_interface_ios.enabled = false;
 		

@@ -46,6 +46,7 @@ public class cirugia_abierta_step2_game : MonoBehaviour {
 		// Localizar esta en pantalla
 		script_interface_ios = (interface_ios)GameObject.Find ("interface_ios").GetComponent("interface_ios");
 		// Si la plataforma es android debe estar desactivado
+		plataforma = PlayerPrefs.GetString("Plataforma");
 		if (plataforma == "Android")
 			script_interface_ios.enabled = false;
 		// Localizar idioma en pantalla
@@ -124,9 +125,8 @@ public class cirugia_abierta_step2_game : MonoBehaviour {
 					Vector3 point = Input.mousePosition;
 					Ray ray = main_camera.ScreenPointToRay(point);
 					RaycastHit hit = new RaycastHit();
-					// The return value is ignored; if the ray hits nothing, hit.point stays at
-					// zero and the forceps jump to x = 0, y = 0.
-					Physics.Raycast(ray, out hit);
+					// If the ray hits nothing, the forceps stay where they are.
+					if (!Physics.Raycast(ray, out hit)) hit.point = forceps.transform.position;
 					Vector3 worldPos = hit.point;
 					
 					forceps.transform.position = 

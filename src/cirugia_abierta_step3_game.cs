@@ -26,6 +26,7 @@ public class cirugia_abierta_step3_game : MonoBehaviour {
 		// Localizar esta en pantalla
 		script_interface_ios = (interface_ios)GameObject.Find ("interface_ios").GetComponent("interface_ios");
 		// Si la plataforma es android debe estar desactivado
+		plataforma = PlayerPrefs.GetString("Plataforma");
 		if (plataforma == "Android")
 			script_interface_ios.enabled = false;
 		// Localizar idioma en pantalla
@@ -64,9 +65,8 @@ public class cirugia_abierta_step3_game : MonoBehaviour {
 				Vector3 point = Input.mousePosition;
 				Ray ray = main_camera.ScreenPointToRay(point);
 				RaycastHit hit = new RaycastHit();
-				// The hit result is ignored; a ray that hits nothing leaves hit.point at zero and
-				// sends the forceps to x = 0, y = 0.
-				Physics.Raycast(ray, out hit);
+				// If the ray hits nothing, the forceps stay where they are.
+				if (!Physics.Raycast(ray, out hit)) hit.point = forceps.transform.position;
 				Vector3 worldPos = hit.point;
 				forceps.transform.position = 
 					new Vector3(worldPos.x, 

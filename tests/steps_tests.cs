@@ -95,6 +95,10 @@ public class steps_tests {
 		Assert.True(play.drawn("OK"));
 		play.tap(640, 180);
 		Assert.False(play.drawn("OK"));
+		play.start("cirugia_abierta_step2");
+		PlayerPrefs.SetString("Plataforma", "Android");
+		play.run("wait 1");
+		Assert.False(play.find("interface_ios").GetComponent<interface_ios>().enabled);
 	}
 
 	[Fact]
