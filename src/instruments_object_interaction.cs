@@ -1,6 +1,4 @@
 using System;
-using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -21,18 +19,8 @@ public class instruments_object_interaction : MonoBehaviour
     public virtual void Show_(GameObject @object)
     {
         @object.layer = 0;
-        Transform child;
-        IEnumerator children = UnityRuntimeServices.GetEnumerator(@object.transform);
-        while (children.MoveNext())
-        {
-            object current = children.Current;
-            // Children come back untyped from the runtime enumerator and are coerced to Transform
-            // before recursion.
-            current = current is Transform ? (Transform)current : (Transform)RuntimeServices.Coerce(current, typeof(Transform));
-            child = (Transform)current;
+        foreach (Transform child in @object.transform)
             Show_(child.gameObject);
-            UnityRuntimeServices.Update(children, child);
-        }
     }
 
     /// <summary>
@@ -42,16 +30,8 @@ public class instruments_object_interaction : MonoBehaviour
     public virtual void Hide_(GameObject @object)
     {
         @object.layer = 9;
-        Transform child;
-        IEnumerator children = UnityRuntimeServices.GetEnumerator(@object.transform);
-        while (children.MoveNext())
-        {
-            object current = children.Current;
-            current = current is Transform ? (Transform)current : (Transform)RuntimeServices.Coerce(current, typeof(Transform));
-            child = (Transform)current;
+        foreach (Transform child in @object.transform)
             Hide_(child.gameObject);
-            UnityRuntimeServices.Update(children, child);
-        }
     }
 
     public virtual void Show()
