@@ -18,8 +18,8 @@ public class instruments_pinza_hemostatica_curva : MonoBehaviour
         // Speed 0 keeps the clip from advancing by itself, so Update alone drives normalizedTime.
         animation["anim"].enabled = true;
         animation["anim"].weight = 1f;
-        animation["anim"].speed = (float)0;
-        animation["anim"].normalizedTime = (float)0;
+        animation["anim"].speed = 0;
+        animation["anim"].normalizedTime = 0;
         touched = false;
         play_dir = 1;
         // Infinity means no tap is pending, so a release without a press on this object never
@@ -52,14 +52,14 @@ public class instruments_pinza_hemostatica_curva : MonoBehaviour
             animation["anim"].normalizedTime = animation["anim"].normalizedTime + Time.deltaTime * play_dir * 5;
             if (animation["anim"].normalizedTime <= 0)
             {
-                animation["anim"].normalizedTime = (float)0;
+                animation["anim"].normalizedTime = 0;
                 play = false;
                 play_dir = 1;
             }
 
             if (animation["anim"].normalizedTime >= 1)
             {
-                animation["anim"].normalizedTime = (float)1;
+                animation["anim"].normalizedTime = 1;
                 play = false;
                 play_dir = -1;
             }

@@ -12,8 +12,8 @@ public class instruments_pinza_sin_dientes : MonoBehaviour
         animation["anim"].enabled = true;
         animation["anim"].weight = 1f;
         // Speed 0 so the clip moves only through the manual normalizedTime updates below.
-        animation["anim"].speed = (float)0;
-        animation["anim"].normalizedTime = (float)0;
+        animation["anim"].speed = 0;
+        animation["anim"].normalizedTime = 0;
         touched = false;
     }
 
@@ -27,7 +27,7 @@ public class instruments_pinza_sin_dientes : MonoBehaviour
             {
                 animation["anim"].normalizedTime = animation["anim"].normalizedTime + Time.deltaTime * 5;
                 if (animation["anim"].normalizedTime >= 1)
-                    animation["anim"].normalizedTime = (float)1;
+                    animation["anim"].normalizedTime = 1;
             }
         }
         else
@@ -36,7 +36,7 @@ public class instruments_pinza_sin_dientes : MonoBehaviour
             // rest pose.
             animation["anim"].normalizedTime = animation["anim"].normalizedTime - Time.deltaTime * 5;
             if (animation["anim"].normalizedTime <= 0)
-                animation["anim"].normalizedTime = (float)0;
+                animation["anim"].normalizedTime = 0;
             touched = false;
         }
     }

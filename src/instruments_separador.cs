@@ -21,13 +21,13 @@ public class instruments_separador : MonoBehaviour
     {
         animation["open"].enabled = true;
         animation["open"].weight = 1f;
-        animation["open"].speed = (float)0;
-        animation["open"].normalizedTime = (float)0;
+        animation["open"].speed = 0;
+        animation["open"].normalizedTime = 0;
         animation["brake"].layer = 0;
         animation["brake"].enabled = true;
         animation["brake"].weight = 1f;
-        animation["brake"].speed = (float)0;
-        animation["brake"].normalizedTime = (float)0;
+        animation["brake"].speed = 0;
+        animation["brake"].normalizedTime = 0;
         // Brake sits on layer 1 and blends additively, so it adds on top of the open pose instead
         // of replacing it.
         animation["brake"].layer = 1;
@@ -65,28 +65,28 @@ public class instruments_separador : MonoBehaviour
         {
             animation["brake"].normalizedTime = animation["brake"].normalizedTime + Time.deltaTime * 5;
             if (animation["brake"].normalizedTime >= 1)
-                animation["brake"].normalizedTime = (float)1;
+                animation["brake"].normalizedTime = 1;
         }
 
         if (!brake && animation["brake"].normalizedTime > 0)
         {
             animation["brake"].normalizedTime = animation["brake"].normalizedTime - Time.deltaTime * 5;
             if (animation["brake"].normalizedTime <= 0)
-                animation["brake"].normalizedTime = (float)0;
+                animation["brake"].normalizedTime = 0;
         }
 
         if (!open && animation["open"].normalizedTime < 1)
         {
             animation["open"].normalizedTime = animation["open"].normalizedTime + Time.deltaTime * 5;
             if (animation["open"].normalizedTime >= 1)
-                animation["open"].normalizedTime = (float)1;
+                animation["open"].normalizedTime = 1;
         }
 
         if (open && animation["open"].normalizedTime > 0)
         {
             animation["open"].normalizedTime = animation["open"].normalizedTime - Time.deltaTime * 5;
             if (animation["open"].normalizedTime <= 0)
-                animation["open"].normalizedTime = (float)0;
+                animation["open"].normalizedTime = 0;
         }
     }
 
