@@ -35,8 +35,6 @@ public class instruments_user_interaction : MonoBehaviour
 
     public virtual void Update()
     {
-        int pos_x = default(int);
-        int pos_y = default(int);
         // Once a multi-touch is seen, rotation stays locked until every finger lifts, so a pinch
         // ends without a jump.
         if (Input.touchCount > 1)
@@ -47,8 +45,8 @@ public class instruments_user_interaction : MonoBehaviour
             && Input.mousePosition.x > Screen.width * 0.15f
             && Input.mousePosition.x < Screen.width - Screen.width * 0.3f)
         {
-            pos_x = (int)Input.mousePosition.x;
-            pos_y = (int)Input.mousePosition.y;
+            int pos_x = (int)Input.mousePosition.x;
+            int pos_y = (int)Input.mousePosition.y;
             // The first frame only stores the position, which avoids a jump from a stale previous
             // point.
             if (first_click)
@@ -74,9 +72,8 @@ public class instruments_user_interaction : MonoBehaviour
         object_x.transform.RotateAround(-object_x.transform.up, dx * 5);
         // The tilt edits the quaternion x directly and is clamped to ±0.7, which limits how far
         // the model tilts.
-        float rotation_x = object_y.transform.localRotation.x + dy * 2.5f;
         Quaternion rotation = object_y.transform.localRotation;
-        rotation.x = rotation_x;
+        rotation.x += dy * 2.5f;
         object_y.transform.localRotation = rotation;
         if (object_y.transform.localRotation.x > 0.7f)
         {
