@@ -18,15 +18,15 @@ public class cirugia_abierta_step1_cloth : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		float _dy;
+		float dy;
 		
 		if(touching && Input.GetMouseButton(0)){
 			
 			// The vertical drag is divided by screen width, so a drag across the screen's full
 			// width turns the model by 150 degrees.
-			_dy = (Input.mousePosition.y-prev_y)*(1.0f)/(Screen.width*1.0f);
+			dy = (Input.mousePosition.y-prev_y)/Screen.width;
 			
-			body.transform.rotation = Quaternion.Euler(90, body.transform.rotation.eulerAngles.y -_dy*150, 0);
+			body.transform.rotation = Quaternion.Euler(90, body.transform.rotation.eulerAngles.y -dy*150, 0);
 			
 			// Keeps y within 155 to 205 degrees, i.e. 25 degrees either side of the start angle of
 			// 180.

@@ -270,7 +270,7 @@ public class cirugia_abierta_step1_game : MonoBehaviour {
 					// p is the horizontal drag as a fraction of screen width. Only rightward
 					// motion counts, and p*8 means a drag over 1/8 of the screen completes the
 					// cut. For example, 64 px on a 1024 px screen gives 0.0625*8 = 0.5.
-					float p = (Input.mousePosition.x - prev_x)* 1.0f/(Screen.width*1.0f);
+					float p = (Input.mousePosition.x - prev_x)/Screen.width;
 					if(p > 0){
 			        	surgery_room.animation["corte" + (active_anim + 1)].normalizedTime = surgery_room.animation["corte" + (active_anim + 1)].normalizedTime + p*8;
 			        	if(surgery_room.animation["corte" + (active_anim + 1)].normalizedTime >= 1)
@@ -345,7 +345,7 @@ public class cirugia_abierta_step1_game : MonoBehaviour {
 					clicked = true;
 					prev_x = (int)Input.mousePosition.x;
 				}else{
-					float p = (Input.mousePosition.x - prev_x)* 1.0f/(Screen.width*1.0f);
+					float p = (Input.mousePosition.x - prev_x)/Screen.width;
 					
 					if(p > 0){
 			        	subcutaneous.animation["corte" + (active_anim_subcutaneous + 1)].normalizedTime =  subcutaneous.animation["corte" + (active_anim_subcutaneous + 1)].normalizedTime + p*8;
@@ -419,7 +419,7 @@ public class cirugia_abierta_step1_game : MonoBehaviour {
 					prev_x = (int)Input.mousePosition.x;
 				}else{
 					//Inverso
-					float p = -(Input.mousePosition.x - prev_x)* 1.0f/(Screen.width*1.0f);
+					float p = -(Input.mousePosition.x - prev_x)/Screen.width;
 					
 					if(p > 0){
 			        	linea_alba.animation["corte" + (active_anim_subcutaneous + 1)].normalizedTime =  linea_alba.animation["corte" + (active_anim_subcutaneous + 1)].normalizedTime + p*8;

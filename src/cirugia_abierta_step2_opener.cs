@@ -54,7 +54,7 @@ public class cirugia_abierta_step2_opener : MonoBehaviour {
 				// The change is taken as a fraction of screen height and its sign is dropped, so
 				// dragging up or down both open the layers. Moving 10% of the height in one 1/60 s
 				// frame adds about 0.1*190/60 = 0.32.
-				inc_y = ((Input.mousePosition.y - prev_y)*1.0f/(Screen.height*1.0f));
+				inc_y = (Input.mousePosition.y - prev_y)/Screen.height;
 				opener.animation["anim"].normalizedTime += Time.deltaTime * Mathf.Abs(inc_y)*190;
 				opener_layer1.animation["anim"].normalizedTime += Time.deltaTime * Mathf.Abs(inc_y)*190;
 				opener_layer2.animation["anim"].normalizedTime += Time.deltaTime * Mathf.Abs(inc_y)*190;

@@ -195,7 +195,7 @@ public class info_reader : MonoBehaviour
         // A press counts as a tap only if it dragged less than 2.5% of the screen height and
         // lasted under 0.25 s. For example, on a 1080-pixel-high screen that is under 27 px of
         // travel. Longer or moving presses scroll without opening the image.
-        if(clicked && !(Mathf.Abs(this.acc_y / (Screen.height * 1f)) >= 0.025f) && !(this.timer_click >= 0.25f))
+        if(clicked && Mathf.Abs(this.acc_y / Screen.height) < 0.025f && this.timer_click < 0.25f)
           this.mode = mode_options.Image;
         this.clicked = false;
       }
@@ -270,7 +270,7 @@ public class info_reader : MonoBehaviour
         }
       }
 
-      if(Input.GetMouseButton(0) && !(Input.touchCount >= 2))
+      if(Input.GetMouseButton(0) && Input.touchCount < 2)
       {
         if(this.i_first_click)
         {
@@ -291,8 +291,8 @@ public class info_reader : MonoBehaviour
         {
           // A mouse-down with two touches is the pinch itself, so pan speed is zeroed to stop the
           // image drifting while zooming.
-          this.i_dx *= 0;
-          this.i_dy *= 0;
+          this.i_dx = 0;
+          this.i_dy = 0;
         }
         else
         {

@@ -100,7 +100,7 @@ public class panel_anatomy : MonoBehaviour {
 				// lasted under 0.25 s and the total vertical travel stayed under 2.5% of screen
 				// height; e.g. on a 1000 px tall screen, 24 px of travel still taps, 25 px does
 				// not.
-				if(timer_click < 0.25f && acc_y/(Screen.height*1.0f) < 0.025f)
+				if(timer_click < 0.25f && acc_y/Screen.height < 0.025f)
 					clicked = true;
 			}
 			

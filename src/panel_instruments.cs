@@ -43,7 +43,7 @@ public class panel_instruments : MonoBehaviour {
 		// Only a press inside the panel column (left of 15% of the screen width) drives scrolling
 		// or tap detection. A press elsewhere goes to the release branch, so dragging off the
 		// panel ends the gesture.
-		if(Input.GetMouseButton(0) && !(Input.mousePosition.x >= Screen.width*0.15f)){
+		if(Input.GetMouseButton(0) && Input.mousePosition.x < Screen.width*0.15f){
 			// The timer and the travel are cleared when a press starts, so each gesture is measured
 			// from its own start. They are kept after the release, since a button reports its hit in
 			// the GUI pass that follows the release frame's Update.
@@ -64,7 +64,7 @@ public class panel_instruments : MonoBehaviour {
 			// A tap is reported only if a button fired during this press, the press lasted under
 			// 0.25 s, and the finger travelled less than 2.5% of the screen height in total. For
 			// example, on a 1080 px tall screen that is under 27 px.
-			if(clicked_ && !(timer_click >= 0.25f) && !(acc_y/ (Screen.height*1.0f) >=0.025f))
+			if(clicked_ && timer_click < 0.25f && acc_y/Screen.height < 0.025f)
 				clicked=true;
 			pushed= false;
 			clicked_= false;
