@@ -229,10 +229,10 @@ public class cirugia_abierta_step1_game : MonoBehaviour {
 						// Picks the cut line whose start marker is nearest the ball. The list has
 						// exactly 27 entries.
 						for(int t = 0; t < 27; t++){
-							GameObject temo = (GameObject)ci_proy_start[t];
-							float temo_dist = Vector3.Distance(pointer_ball.transform.position, temo.transform.position);
-							if(temo_dist < dist){
-								dist = temo_dist;
+							GameObject start_marker = (GameObject)ci_proy_start[t];
+							float start_dist = Vector3.Distance(pointer_ball.transform.position, start_marker.transform.position);
+							if(start_dist < dist){
+								dist = start_dist;
 								active_anim = t;
 							}
 						}
@@ -276,10 +276,8 @@ public class cirugia_abierta_step1_game : MonoBehaviour {
 			        	if(surgery_room.animation["corte" + (active_anim + 1)].normalizedTime >= 1)
 			        		surgery_room.animation["corte" + (active_anim + 1)].normalizedTime = 1;
 			        
-			        	GameObject temp = (GameObject)ci_proy_start[active_anim];
-			        	GameObject temp2 = (GameObject)ci_proy_end[active_anim];
-			    		Vector3 a = temp.transform.position;
-						Vector3 b = temp2.transform.position;
+			    		Vector3 a = ((GameObject)ci_proy_start[active_anim]).transform.position;
+						Vector3 b = ((GameObject)ci_proy_end[active_anim]).transform.position;
 						// Keeps the scalpel on the straight line from the start marker to the end
 						// marker, at the same fraction as the animation.
 						SetX(scalpel.transform, (b.x - a.x)*surgery_room.animation["corte" + (active_anim + 1)].normalizedTime + a.x);
@@ -325,9 +323,9 @@ public class cirugia_abierta_step1_game : MonoBehaviour {
 	        }
 		}
 		if(state == 4){
-			GameObject temo = (GameObject)ci_proy_start[active_anim];
-			scalpel.transform.position = Vector3.MoveTowards (scalpel.transform.position, temo.transform.position, Time.deltaTime*4);
-	        if(Vector3.Distance(scalpel.transform.position, temo.transform.position) < 0.001f){
+			GameObject target = (GameObject)ci_proy_start[active_anim];
+			scalpel.transform.position = Vector3.MoveTowards (scalpel.transform.position, target.transform.position, Time.deltaTime*4);
+	        if(Vector3.Distance(scalpel.transform.position, target.transform.position) < 0.001f){
 	        	if(!scalpel_ready){
 	        		subcutaneous.animation["corte" + (active_anim_subcutaneous + 1)].enabled = true;
 	        	}
@@ -352,10 +350,8 @@ public class cirugia_abierta_step1_game : MonoBehaviour {
 			        	if( subcutaneous.animation["corte" + (active_anim_subcutaneous + 1)].normalizedTime >= 1)
 			        		subcutaneous.animation["corte" + (active_anim_subcutaneous + 1)].normalizedTime = 1;
 			        
-			        	GameObject temp = (GameObject)ci_proy_start[active_anim];
-			        	GameObject temp2 = (GameObject)ci_proy_end[active_anim];
-			    		Vector3 a = temp.transform.position;
-						Vector3 b = temp2.transform.position;
+			    		Vector3 a = ((GameObject)ci_proy_start[active_anim]).transform.position;
+						Vector3 b = ((GameObject)ci_proy_end[active_anim]).transform.position;
 						SetX(scalpel.transform, (b.x - a.x)*subcutaneous.animation["corte" + (active_anim_subcutaneous + 1)].normalizedTime + a.x);
 						SetY(scalpel.transform, (b.y - a.y)*subcutaneous.animation["corte" + (active_anim_subcutaneous + 1)].normalizedTime + a.y);
 					}
@@ -426,10 +422,8 @@ public class cirugia_abierta_step1_game : MonoBehaviour {
 			        	if( linea_alba.animation["corte" + (active_anim_subcutaneous + 1)].normalizedTime >= 1)
 			        		linea_alba.animation["corte" + (active_anim_subcutaneous + 1)].normalizedTime = 1;
 			        
-			        	GameObject temp = (GameObject)ci_proy_start[active_anim];
-			        	GameObject temp2 = (GameObject)ci_proy_end[active_anim];
-			    		Vector3 a = temp.transform.position;
-						Vector3 b = temp2.transform.position;
+			    		Vector3 a = ((GameObject)ci_proy_start[active_anim]).transform.position;
+						Vector3 b = ((GameObject)ci_proy_end[active_anim]).transform.position;
 						//Inverso
 						SetX(scalpel.transform, (a.x - b.x)*linea_alba.animation["corte" + (active_anim_subcutaneous + 1)].normalizedTime + b.x);
 						SetY(scalpel.transform, (a.y - b.y)*linea_alba.animation["corte" + (active_anim_subcutaneous + 1)].normalizedTime + b.y);
@@ -526,8 +520,7 @@ public class cirugia_abierta_step1_game : MonoBehaviour {
 					clicked = true;
 					first_click = true;
 					// The scalpel z is restored to this value when the step restarts.
-					float new_z = 4.829f; 
-					SetZ(scalpel.transform, new_z);
+					SetZ(scalpel.transform, 4.829f);
 					scalpel_ready = false;
 				}
 			}
