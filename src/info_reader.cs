@@ -62,7 +62,7 @@ public class info_reader : MonoBehaviour
   /// </summary>
   public void Start()
   {
-    TextAsset temporal;
+    TextAsset asset;
     String input;
 
     bool first;
@@ -77,8 +77,8 @@ public class info_reader : MonoBehaviour
 
     isRef = false;
 
-    temporal = (TextAsset) Resources.Load(resource_file, typeof(TextAsset));
-    input = temporal.text;
+    asset = (TextAsset) Resources.Load(resource_file, typeof(TextAsset));
+    input = asset.text;
 
     String[] split = input.Split(new Char [] {'\n'});
     for(i = 0; i < split.Length; i++)
@@ -151,8 +151,8 @@ public class info_reader : MonoBehaviour
     Vector2 touch_vector;
     Vector2 center;
 
-    float prev_x;
-    float prev_y;
+    float fraction_x;
+    float fraction_y;
 
     float mm_x;
     float mm_y;
@@ -315,14 +315,14 @@ public class info_reader : MonoBehaviour
       // the same image point back under the anchor afterwards. Example: at i_x 0, i_w 1000 and c_x
       // 500, the fraction is 0.5. At scale 2, i_w becomes 2000, mm_x is 1000, and i_x shifts by
       // -500.
-      prev_x = (this.c_x - this.i_x) / this.i_w;
-      prev_y = (this.c_y - this.i_y) / this.i_h;
+      fraction_x = (this.c_x - this.i_x) / this.i_w;
+      fraction_y = (this.c_y - this.i_y) / this.i_h;
 
       this.i_w = Screen.width * this.scale_acc;
       this.i_h = Screen.height * this.scale_acc;
 
-      mm_x = this.i_w * prev_x + this.i_x;
-      mm_y = this.i_h * prev_y + this.i_y;
+      mm_x = this.i_w * fraction_x + this.i_x;
+      mm_y = this.i_h * fraction_y + this.i_y;
 
       this.i_x += this.c_x - mm_x;
       this.i_y += this.c_y - mm_y;
@@ -360,11 +360,11 @@ public class info_reader : MonoBehaviour
   {
     int i = 0;
     Texture2D texture;
-    float h;
-    float i_w;
-    float x;
-    float y;
-    string tmp;
+    float left;
+    float size;
+    float top;
+    float height;
+    string line;
 
     if(this.mode == mode_options.Page)
     {
@@ -375,12 +375,12 @@ public class info_reader : MonoBehaviour
       {
         if((int) this.object_types[i] == 0)
         {
-          tmp = this.objects[i] as string;
+          line = this.objects[i] as string;
           // A "/title{...}" text line is drawn with the title skin after its markers are removed.
-          if(tmp.Length > 7 && tmp.Substring(0,7) == "/title{")
+          if(line.Length > 7 && line.Substring(0,7) == "/title{")
           {
-            tmp = tmp.Replace("/title{", string.Empty);
-            tmp = tmp.Replace("}", string.Empty);
+            line = line.Replace("/title{", string.Empty);
+            line = line.Replace("}", string.Empty);
             // Font size follows the screen size times the user's font scale, so text resizes with
             // rotation and with the resizer.
             this.skin_title.label.fontSize = (int) (Screen.width * 0.02f * font_resizer_sc.scale);
@@ -393,14 +393,14 @@ public class info_reader : MonoBehaviour
           }
           GUI.skin.label.padding.left = (int) (Screen.width * 0.025f);
           GUI.skin.label.padding.right = (int) (Screen.width * 0.025f);
-          GUILayout.Label(tmp);
+          GUILayout.Label(line);
         }
         else
         {
           // Images wider than 75% of the screen are scaled down to that width, keeping the aspect
           // ratio. For example, a 2000×1000 texture on a 1000-px screen gets 750/2000×1000 = 375
           // px of height. Tall images are capped at a height of 750.
-          i_w = Screen.width * 0.75f;
+          size = Screen.width * 0.75f;
           GUI.skin = skin_image;
           GUI.skin.button.padding.left = 0;
           GUI.skin.button.padding.right = 0;
@@ -408,9 +408,9 @@ public class info_reader : MonoBehaviour
           texture = (Texture2D) Resources.Load(this.objects[i] as string, typeof(Texture2D));
           if(texture.width > texture.height)
           {
-            if(texture.width > i_w)
+            if(texture.width > size)
             {
-              if(GUILayout.Button(texture, GUILayout.Width(Screen.width), GUILayout.Height(i_w / texture.width * texture.height)))
+              if(GUILayout.Button(texture, GUILayout.Width(Screen.width), GUILayout.Height(size / texture.width * texture.height)))
               {
                 this.clicked = true;
                 this.image_clicked = this.objects[i] as string;
@@ -431,9 +431,9 @@ public class info_reader : MonoBehaviour
           }
           else
           {
-            if(texture.height > i_w)
+            if(texture.height > size)
             {
-              if(GUILayout.Button(texture, GUILayout.Width(Screen.width), GUILayout.Height(i_w)))
+              if(GUILayout.Button(texture, GUILayout.Width(Screen.width), GUILayout.Height(size)))
               {
                 this.clicked = true;
                 this.image_clicked = this.objects[i] as string;
@@ -475,8 +475,8 @@ public class info_reader : MonoBehaviour
       GUI.skin.label.padding.right = (int) (Screen.width * 0.025f);
       for(i = 0; i < this.references.length; i++)
       {
-        tmp = this.references[i] as string;
-        GUILayout.Label(tmp);
+        line = this.references[i] as string;
+        GUILayout.Label(line);
       }
       GUILayout.EndScrollView();
       GUILayout.EndArea();
@@ -492,13 +492,13 @@ public class info_reader : MonoBehaviour
       GUI.DrawTexture(new Rect(this.i_x, this.i_y, this.i_w, this.i_h), texture, ScaleMode.ScaleToFit, true);
 
       GUI.skin = skin_back_button;
-      h = Screen.width * 0.02f;
-      i_w = Screen.width * 0.05f;
-      y = i_w;
-      x = Screen.height - y - Screen.width * 0.02f;
+      left = Screen.width * 0.02f;
+      size = Screen.width * 0.05f;
+      height = size;
+      top = Screen.height - height - Screen.width * 0.02f;
       // The back button sits in the lower-left corner, sized from the screen dimensions. It does
       // the same thing as Escape.
-      if(GUI.Button(new Rect(h, x, i_w, y), string.Empty))
+      if(GUI.Button(new Rect(left, top, size, height), string.Empty))
         this.mode = mode_options.Page;
     }
   }
@@ -507,11 +507,11 @@ public class info_reader : MonoBehaviour
   {
     int i = 0;
     Texture2D texture;
-    float h;
-    float i_w;
-    float x;
-    float y;
-    string tmp;
+    float left;
+    float size;
+    float top;
+    float height;
+    string line;
 
     if(this.mode == mode_options.Page)
     {
@@ -521,11 +521,11 @@ public class info_reader : MonoBehaviour
       {
         if((int) this.object_types[i] == 0)
         {
-          tmp = this.objects[i] as string;
-          if(tmp.Length > 7 && tmp.Substring(0,7) == "/title{")
+          line = this.objects[i] as string;
+          if(line.Length > 7 && line.Substring(0,7) == "/title{")
           {
-            tmp = tmp.Replace("/title{", string.Empty);
-            tmp = tmp.Replace("}", string.Empty);
+            line = line.Replace("/title{", string.Empty);
+            line = line.Replace("}", string.Empty);
             this.skin_title.label.fontSize = (int) (Screen.height * 0.02f * font_resizer_sc.scale);
             GUI.skin = skin_title;
           }
@@ -536,20 +536,20 @@ public class info_reader : MonoBehaviour
           }
           GUI.skin.label.padding.left = (int) (Screen.width * 0.025f);
           GUI.skin.label.padding.right = (int) (Screen.width * 0.025f);
-          GUILayout.Label(tmp);
+          GUILayout.Label(line);
         }
         else
         {
-          i_w = Screen.width * 0.75f;
+          size = Screen.width * 0.75f;
           GUI.skin = skin_image;
           GUI.skin.button.padding.left = 0;
           GUI.skin.button.padding.right = 0;
           texture = (Texture2D) Resources.Load(this.objects[i] as string, typeof(Texture2D));
           if(texture.width > texture.height)
           {
-            if(texture.width > i_w)
+            if(texture.width > size)
             {
-              if(GUILayout.Button(texture, GUILayout.Width(Screen.width), GUILayout.Height(i_w / texture.width * texture.height)))
+              if(GUILayout.Button(texture, GUILayout.Width(Screen.width), GUILayout.Height(size / texture.width * texture.height)))
               {
                 this.clicked = true;
                 this.image_clicked = this.objects[i] as string;
@@ -568,9 +568,9 @@ public class info_reader : MonoBehaviour
           }
           else
           {
-            if(texture.height > i_w)
+            if(texture.height > size)
             {
-              if(GUILayout.Button(texture, GUILayout.Width(Screen.width), GUILayout.Height(i_w)))
+              if(GUILayout.Button(texture, GUILayout.Width(Screen.width), GUILayout.Height(size)))
               {
                 this.clicked = true;
                 this.image_clicked = this.objects[i] as string;
@@ -611,8 +611,8 @@ public class info_reader : MonoBehaviour
       GUI.skin.label.padding.right = (int) (Screen.width * 0.025f);
       for(i = 0; i < this.references.length; i++)
       {
-        tmp = this.references[i] as string;
-        GUILayout.Label(tmp);
+        line = this.references[i] as string;
+        GUILayout.Label(line);
       }
       GUILayout.EndScrollView();
       GUILayout.EndArea();
@@ -626,11 +626,11 @@ public class info_reader : MonoBehaviour
       GUI.DrawTexture(new Rect(this.i_x, this.i_y, this.i_w, this.i_h), texture, ScaleMode.ScaleToFit, true);
 
       GUI.skin = skin_back_button;
-      h = Screen.width * 0.02f;
-      i_w = Screen.height * 0.05f;
-      y = i_w;
-      x = Screen.height - y - Screen.width * 0.02f;
-      if(GUI.Button(new Rect(h, x, i_w, y), string.Empty))
+      left = Screen.width * 0.02f;
+      size = Screen.height * 0.05f;
+      height = size;
+      top = Screen.height - height - Screen.width * 0.02f;
+      if(GUI.Button(new Rect(left, top, size, height), string.Empty))
         this.mode = mode_options.Page;
     }
   }
