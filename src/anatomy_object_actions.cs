@@ -9,7 +9,7 @@ public class anatomy_object_actions : MonoBehaviour {
 	Vector3 color_or;
 	Shader shader;
 	Material material;
-	float d_b;
+	float pulse;
 	int direction;
 	
 	bool selected;
@@ -32,13 +32,13 @@ public class anatomy_object_actions : MonoBehaviour {
 		if(selected) {
 			// Moves 0.75 per second, so a full 1 to 0 sweep takes about 1.3 s; values below 0.5
 			// are clamped, holding blue at 0.5 for part of each cycle.
-			d_b += Time.deltaTime*direction*0.75f;
+			pulse += Time.deltaTime*direction*0.75f;
 			
-			if(d_b < 0.0f) direction = 1;
-			if(d_b > 1.0f) direction = -1;
+			if(pulse < 0.0f) direction = 1;
+			if(pulse > 1.0f) direction = -1;
 			
 			Color color = renderer.material.color;
-			color.b = Mathf.Clamp(d_b, 0.5f, 1.0f);
+			color.b = Mathf.Clamp(pulse, 0.5f, 1.0f);
 			renderer.material.color = color;
 		}
 	}
@@ -58,7 +58,7 @@ public class anatomy_object_actions : MonoBehaviour {
 		
 		selected = true;
 		// Pulse starts at full blue and heads down.
-		d_b = 1.0f;
+		pulse = 1.0f;
 		direction = -1;
 	}
 	

@@ -123,18 +123,18 @@ public class panel_anatomy : MonoBehaviour {
 	/// top and bottom.
 	/// </summary>
 	void OnGUI() {
-		float ax;
-		float ay;
-		float ex;
-		float ey;
+		float x;
+		float y;
+		float width;
+		float height;
 		
 		GUI.skin = line_skin;
 		
-		ax = Screen.width*0.15f;
-		ay = Screen.height*0.13f;
-		ex = 1;
-		ey = Screen.height - Screen.height*0.13f*2;
-		GUI.Box(new Rect(ax, ay, ex, ey), string.Empty);
+		x = Screen.width*0.15f;
+		y = Screen.height*0.13f;
+		width = 1;
+		height = Screen.height - Screen.height*0.13f*2;
+		GUI.Box(new Rect(x, y, width, height), string.Empty);
 		
 		GUILayout.BeginArea(new Rect(0, Screen.height*0.13f , Screen.width*0.15f, Screen.height - Screen.height*0.13f*2));
 		// Both styles are none so no scrollbars are drawn; scrolling comes only from the drag
