@@ -17,7 +17,7 @@ public class configuration_game : MonoBehaviour {
 		// Poner los idiomas compatibles
 		idioma = "English";
 		// Only Spanish is detected; any other system language falls back to English.
-		if ((Application.systemLanguage == SystemLanguage.Spanish))
+		if (Application.systemLanguage == SystemLanguage.Spanish)
 			idioma = "Spanish";
 		// Plataforma IOS o Android
 		plataforma = "IOs";
